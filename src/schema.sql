@@ -6,3 +6,12 @@ CREATE TABLE "Cars" (
   "DiscountRate" int4,
   "YearsOld" int4
 );
+
+CREATE TABLE "Bikes" (
+  "BikeID" serial PRIMARY KEY,
+  "BikeName" text,
+  "Manufacturer" text,
+  "BikeType" text NOT NULL,
+  "DiscountRate" int4,
+  "YearsOld" int4
+);
