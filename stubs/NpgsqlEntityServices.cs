@@ -129,14 +129,19 @@ namespace NpgsqlEntityServices
             if (insert != null)
             {
                 var clauses = insert.SetClauses.Cast<DbSetClause>().ToList();
-                return "INSERT INTO " + table + " (" + string.Join(", ", clauses.Select(c => Quote(((DbPropertyExpression)c.Property).Property.Name)))
+                return "INSERT INTO " + table + " (" + string.Join(", ", clauses.Select(Column))
                     + ") VALUES (" + string.Join(", ", clauses.Select(c => Sql(c.Value))) + ")" + Returning(insert.Returning);
             }
             var update = tree as DbUpdateCommandTree;
             if (update != null)
-                return "UPDATE " + table + " SET " + string.Join(", ", update.SetClauses.Cast<DbSetClause>().Select(c => Quote(((DbPropertyExpression)c.Property).Property.Name) + " = " + Sql(c.Value)))
+                return "UPDATE " + table + " SET " + string.Join(", ", update.SetClauses.Cast<DbSetClause>().Select(c => Column(c) + " = " + Sql(c.Value)))
                     + " WHERE " + Sql(update.Predicate) + Returning(update.Returning);
             return "DELETE FROM " + table + " WHERE " + Sql(((DbDeleteCommandTree)tree).Predicate);
+        }
+
+        static string Column(DbSetClause clause)
+        {
+            return Quote(((DbPropertyExpression)clause.Property).Property.Name);
         }
 
         string Returning(DbExpression returning)
